@@ -9,8 +9,7 @@ public class TextController4 : MonoBehaviour
 	public Text uiText;
 	private bool wating;
 	/// <summary>
-	/// This field is static, so all instances share it and Start does not reset it. Start shows
-	/// whatever page it currently points to.
+	/// This field is static, so all instances share it; Start sets it back to 0 and shows page 0.
 	/// </summary>
 	public static int currentLine;
 	public GameObject obj;
@@ -26,6 +25,7 @@ public class TextController4 : MonoBehaviour
 	{
 		// Replaces any AudioSource assigned in the inspector with the one on this GameObject.
 		se = GetComponent<AudioSource> ();
+		currentLine = 0;
 		// Stores this scene's name as the last save point as soon as the scene starts.
 		PlayerPrefs.SetString ("LastSave", Application.loadedLevelName);
 		// The scenarios array must hold at least 25 entries (indices 0 to 24), or these

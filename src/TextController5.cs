@@ -16,8 +16,8 @@ public class TextController5 : MonoBehaviour
 	/// </summary>
 	bool wating = false;
 	/// <summary>
-	/// Static, so the value survives a scene reload within the same run. Start only overwrites it
-	/// when resuming from a checkpoint.
+	/// Static, so other scripts can read and set it. Start sets it back to 0, or to the line after a
+	/// checkpoint when resuming.
 	/// </summary>
 	public static int currentLine = 0;
 	public GameObject obj;
@@ -48,6 +48,7 @@ public class TextController5 : MonoBehaviour
 		PlayerPrefs.SetString("LastSave", Application.loadedLevelName);
 		image = obj.GetComponent<Image>();
 		uiText.color = new Color(1f,1f,0f);
+		currentLine = 0;
 		// A checkpoint value of 65 or 85 resumes one line past it, on the img4 background with
 		// music stage 11 and white text. This skips the fades that would otherwise lead there.
 		if (PlayerPrefs.GetInt("Continue")==65){

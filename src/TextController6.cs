@@ -11,8 +11,8 @@ public class TextController6 : MonoBehaviour {
 	public Text uiText;
 	private bool wating;
 	/// <summary>
-	/// Static, so every instance shares it and it keeps its value across scene loads. It is the
-	/// index of the next page to show, not the page on screen.
+	/// Static, so every instance shares it; Start sets it back to 0. It is the index of the next
+	/// page to show, not the page on screen.
 	/// </summary>
 	public static int currentLine;
 	public GameObject obj;
@@ -27,6 +27,7 @@ public class TextController6 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		se = GetComponent<AudioSource>();
+		currentLine = 0;
 
 		PlayerPrefs.SetString ("LastSave", Application.loadedLevelName);
 

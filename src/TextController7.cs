@@ -51,6 +51,7 @@ public class TextController7 : MonoBehaviour
 	void Start ()
 	{
 		se = GetComponent<AudioSource> ();
+		currentLine = 0;
 		// PlayerPrefs.GetInt returns 0 for a missing key, so the music stage is forced only when
 		// Continue has been stored as non-zero.
 		if (PlayerPrefs.GetInt ("Continue") != 0) {

@@ -20,6 +20,7 @@ public class jigsaw : MonoBehaviour {
     void Start () 
 	{
         skipped = false;
+        clear = false;
 		// Pieces must be named "1" to "176". Find returns null for a missing one and the next line
 		// throws. Each home spot is recorded before the piece is scattered within x -6 to 6, y -4
 		// to 4.
