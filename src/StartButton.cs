@@ -26,9 +26,7 @@ public class StartButton : MonoBehaviour {
         if (this.gameObject.name == "Button_Start")
         {
             PlayerPrefs.SetInt("Continue", 0);
-            // The key here is "lastSave", while reads use "LastSave"; keys are case-sensitive, so
-            // these are two separate entries.
-            PlayerPrefs.SetString("lastSave", "1st_op");
+            PlayerPrefs.SetString("LastSave", "1st_op");
             Application.LoadLevel ("1st_op");
         }
 

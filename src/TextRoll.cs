@@ -57,8 +57,8 @@ public class TextRoll : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Rises 1 unit per frame, so the speed follows the frame rate. From y = 0 the roll takes
-		// 600 frames, about 10 seconds at 60 fps.
-		if(gameObject.transform.position.y < 600)
+		// time frames, 600 (650 for the longer credits), about 10 seconds at 60 fps.
+		if(gameObject.transform.position.y < time)
 		{
 			// position returns a copy, so it is changed in tmp and written back.
 			tmp = gameObject.transform.position;
