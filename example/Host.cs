@@ -29,7 +29,7 @@ public class Host
         PlayerPrefs.Changed = Save;
         Application.LoadLevel(firstScene);
         do
-            Frame(false);
+            Engine.Step(false);
         while (Engine.SceneLoaded);
     }
 
@@ -44,26 +44,26 @@ public class Host
             case ("click", 0):
             case ("click", 2):
                 if (numbers.Length == 2) Input.mousePosition = new Vector3(numbers[0], numbers[1], 0);
-                Frame(true);
-                Frame(false);
+                Engine.Step(true);
+                Engine.Step(false);
                 break;
             case ("enter", 0):
-                Frame(false, KeyCode.Return);
+                Engine.Step(false, KeyCode.Return);
                 break;
             case ("hold", _) when words.Length == 2 && Enum.TryParse(words[1], out KeyCode key):
-                Frame(false, key);
+                Engine.Step(false, key);
                 break;
             case ("drag", 4):
                 var from = new Vector3(numbers[0], numbers[1], 0);
                 var to = new Vector3(numbers[2], numbers[3], 0);
                 Input.mousePosition = from;
-                Frame(true);
+                Engine.Step(true);
                 for (int i = 1; i <= 5; i++)
                 {
                     Input.mousePosition = from + new Vector3((to.x - from.x) * i / 5, (to.y - from.y) * i / 5, 0);
-                    Frame(true);
+                    Engine.Step(true);
                 }
-                Frame(false);
+                Engine.Step(false);
                 break;
             case ("push", _) when words.Length == 2:
                 var script = GameObject.Find(words[1])?.GetComponent<MonoBehaviour>();
@@ -74,11 +74,11 @@ public class Host
                     return;
                 }
                 push.Invoke(script, null);
-                Frame(false);
+                Engine.Step(false);
                 break;
             case ("wait", 1):
                 for (int i = (int)Math.Round(numbers[0] * Engine.FramesPerSecond); i > 0; i--)
-                    Frame(false);
+                    Engine.Step(false);
                 break;
             case ("show", 0):
                 foreach (var obj in Engine.Objects.Where(o => o.activeSelf).ToList())
@@ -89,10 +89,8 @@ public class Host
                 break;
         }
         while (Engine.SceneLoaded)
-            Frame(false);
+            Engine.Step(false);
     }
-
-    static void Frame(bool mouseButton, params KeyCode[] keys) => Engine.Step(mouseButton, keys);
 
     static string Describe(GameObject obj)
     {

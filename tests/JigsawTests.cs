@@ -30,7 +30,7 @@ public class JigsawTests : Play
         Assert.Equal(away, Position("1"));
         Drag(1, Home(1) + new Vector3(0.3f, -0.3f, 0));
         Assert.Equal(Home(1), Position("1"));
-        Run($"drag {Home(1).x} {Home(1).y} 0 0");
+        RunWithNumbers($"drag {Home(1).x} {Home(1).y} 0 0");
         Assert.Equal(Home(1), Position("1"));
         Assert.Single(output, "sound click");
     }

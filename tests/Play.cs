@@ -20,7 +20,7 @@ public abstract class Play
     // Starts the game on the title with these PlayerPrefs saved by an earlier run, as "key type value".
     protected void Restart(params string[] saved)
     {
-        string path = System.IO.Path.GetTempFileName();
+        string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "playerprefs-tests.txt");
         System.IO.File.WriteAllLines(path, saved.Select(line => line.Replace(' ', '\t')));
         host = new Host(output.Add, path);
     }
@@ -31,7 +31,7 @@ public abstract class Play
             host.Run(command);
     }
 
-    protected void Run(FormattableString command) => host.Run(command.ToString(CultureInfo.InvariantCulture));
+    protected void RunWithNumbers(FormattableString command) => host.Run(command.ToString(CultureInfo.InvariantCulture));
 
     protected static string Scene => Application.loadedLevelName;
 
@@ -90,7 +90,7 @@ public abstract class Play
         foreach (var board in path.Skip(1))
         {
             var cell = Cell(board.IndexOf('8'));
-            Run($"click {cell.x} {cell.y}");
+            RunWithNumbers($"click {cell.x} {cell.y}");
         }
     }
 
@@ -99,6 +99,6 @@ public abstract class Play
     protected void Drag(int piece, Vector3 to)
     {
         var from = Position(piece.ToString());
-        Run($"drag {from.x:R} {from.y:R} {to.x:R} {to.y:R}");
+        RunWithNumbers($"drag {from.x:R} {from.y:R} {to.x:R} {to.y:R}");
     }
 }

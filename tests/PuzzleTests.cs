@@ -45,10 +45,10 @@ public class PuzzleTests : Play
         var board = Board();
         int gap = board.IndexOf('8');
         int far = Enumerable.Range(0, 9).First(cell => System.Math.Abs(cell % 3 - gap % 3) + System.Math.Abs(cell / 3 - gap / 3) > 1);
-        Run($"click {Cell(far).x} {Cell(far).y}");
+        RunWithNumbers($"click {Cell(far).x} {Cell(far).y}");
         Assert.Equal(board, Board());
         int near = gap % 3 > 0 ? gap - 1 : gap + 1;
-        Run($"click {Cell(near).x} {Cell(near).y}");
+        RunWithNumbers($"click {Cell(near).x} {Cell(near).y}");
         Assert.Equal('8', Board()[near]);
         Assert.Equal(board[near], Board()[gap]);
     }
