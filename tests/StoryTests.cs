@@ -48,4 +48,19 @@ public class StoryTests : Play
         Run("click");
         Assert.Equal(Page<TextController2>(1), Text);
     }
+
+    [Fact]
+    public void SoundsAndTheFlashGoWithTheirPages()
+    {
+        Open("1st_ep");
+        Run("wait 4");
+        ClickUntil(() => Text == Page<TextController2>(5));
+        Assert.Contains("sound himei", output);
+        Assert.DoesNotContain("sound sword", output);
+        Run("click");
+        Assert.Contains("sound sword", output);
+        Assert.Equal(0.8f, Script<Image>("Flash").color.a);
+        Run("wait 1");
+        Assert.Equal(0, Script<Image>("Flash").color.a);
+    }
 }
