@@ -40,6 +40,7 @@ public class TextController : MonoBehaviour {
         {
             if (Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.Return))
             {
+                CancelInvoke("TextUpdate");
                 // currentLine is the next line to show, so 4 is when the blank line is on screen.
                 if (currentLine == 4)
                 {
@@ -81,7 +82,7 @@ public class TextController : MonoBehaviour {
         FadeScript.fading = false;
         wating = false;
         // Shows the next line 2 seconds after the swap, when the fade-out has begun; a click in
-        // that gap can also advance a line.
+        // that gap shows it at once and cancels this one.
         Invoke("TextUpdate", 2);
     }
 

@@ -52,6 +52,7 @@ public class TextController3 : MonoBehaviour {
         {
             if (Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.Return))
             {
+                CancelInvoke("TextUpdate");
                 played = false;
 
                 // Blank line 3 is on screen: fade, swap the image after 1 second, and block clicks
@@ -122,8 +123,8 @@ public class TextController3 : MonoBehaviour {
         image.sprite = img2;
         FadeScript.fading = false;
         wating = false;
-        // Line 4 comes up 2 seconds after the image swap; a click before then also moves on a
-        // line.
+        // Line 4 comes up 2 seconds after the image swap; a click before then shows it at once
+        // and cancels this one.
         Invoke("TextUpdate", 2);
     }
 

@@ -176,6 +176,7 @@ public class TextController5 : MonoBehaviour
 		// about to be shown.
 		if (!wating && currentLine < scenarios.Length){
 			if (Input.GetMouseButtonDown(0)||Input.GetKeyDown(KeyCode.Return)){
+				CancelInvoke("TextUpdate");
 				played=false;
 				// When the click shows line 6, the text turns red at size 50. Line 7 resets both.
 				if(currentLine==6){
@@ -459,8 +460,8 @@ public class TextController5 : MonoBehaviour
 
 	/// <summary>
 	/// Each changeImage method ends a fade. It swaps the sprite, unblocks input, then shows the
-	/// next passage after a delay. A click during that delay advances the text as well, and the
-	/// delayed update then moves on one more line.
+	/// next passage after a delay. A click during that delay shows the next passage at once and
+	/// cancels the delayed one.
 	/// </summary>
 	void changeImage(){
 		image.sprite = img2;

@@ -77,6 +77,7 @@ public class TextController6 : MonoBehaviour {
 		if(!wating){
 			if (currentLine < scenarios.Length) {
 			if (Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.Return)) {
+					CancelInvoke("TextUpdate");
 					played = false;
 					// Page 16 is blank, so the screen stays empty during the fade. changeImage2
 					// swaps the picture after 2 s and shows page 17 about 2 s after that.

@@ -144,6 +144,7 @@ public class TextController7 : MonoBehaviour
 		if (!wating) {
 			if (currentLine < scenarios.Length) {
 				if (Input.GetMouseButtonDown (0) || Input.GetKeyDown (KeyCode.Return)) {
+					CancelInvoke ("TextUpdate");
 					played = false;
 					// Example: a click at 11 shows the blank page 11 and locks input. At 2 s
 					// changeImage swaps to img2 and clears the fade. At 4 s page 12 appears and

@@ -38,6 +38,24 @@ public class StoryTests : Play
     }
 
     [Fact]
+    public void AClickInThePauseAfterAFadeShowsEachPageOnce()
+    {
+        Open("1st_op");
+        Run("click", "click", "click", "click", "wait 4", "click", "click", "click", "wait 3");
+        Assert.Equal(Page<TextController>(7), Text);
+        Run("click", "wait 3");
+        Assert.Equal("1st_game", Scene);
+
+        Open("3rd_op");
+        ClickUntil(() => TextController5.currentLine == 65);
+        Run("click", "wait 1.1", "click", "click", "click", "click", "click", "click", "wait 2");
+        Assert.Equal(Page<TextController5>(71), Text);
+        Run("click", "wait 3");
+        Assert.True(Shown("ButtonA"));
+        Assert.Equal("3rd_op", Scene);
+    }
+
+    [Fact]
     public void TheEpilogueTakesInputOnlyAfterItsOpeningFade()
     {
         Open("1st_ep");

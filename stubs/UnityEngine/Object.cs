@@ -76,6 +76,8 @@ namespace UnityEngine
         {
             Engine.invokes.Add((this, methodName, Engine.frame + (int)Math.Round(time * Engine.FramesPerSecond)));
         }
+
+        public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(v => v.script == this && v.method == methodName);
     }
 
     [AttributeUsage(AttributeTargets.Field)]
