@@ -30,7 +30,7 @@ public class Sound_1st : MonoBehaviour {
             audioSource.Stop();
         }
 
-        else if (TextController4.currentLine == 16 && Application.loadedLevelName == "2nd_ep")
+        else if (TextController4.currentLine == 16 && Application.loadedLevelName == "2nd_ep" && audioSource.clip != fire)
         {
             audioSource.clip = fire;
             audioSource.Play();

@@ -435,8 +435,9 @@ public class TextController5 : MonoBehaviour
 			}
 
 		}else{
-			// Every other background stays at 1.1x. Its position is left as it is.
+			// Every other background stays at 1.1x and centred.
 			image.transform.localScale = new Vector3(1.1f,1.1f,1f);
+			image.transform.localPosition = new Vector3(0f,0f,0f);
 		}
 	}
 

@@ -82,6 +82,7 @@ public class TextController6 : MonoBehaviour {
 					// Page 16 is blank, so the screen stays empty during the fade. changeImage2
 					// swaps the picture after 2 s and shows page 17 about 2 s after that.
 					if(currentLine == 16){
+						wating = true;
 						FadeScript.fading = true;
 						TextUpdate();
 						Invoke("changeImage2", 2);

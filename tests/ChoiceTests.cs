@@ -28,15 +28,17 @@ public class ChoiceTests : Play
     }
 
     [Theory]
-    [InlineData("B")]
-    [InlineData("AA")]
-    [InlineData("ABA")]
-    public void EachWrongChoiceEndsTheGame(string choices)
+    [InlineData("B", -350)]
+    [InlineData("AA", -350)]
+    [InlineData("ABA", 0)]
+    public void EachWrongChoiceEndsTheGame(string choices, float backgroundY)
     {
         Restart("LastSave string 3rd_op", "Continue int 65");
         Run("push Button_Continue");
         for (int i = 0; i < choices.Length; i++)
             ChooseAt(72 + 4 * i, choices[i].ToString());
+        Run("wait 4");
+        Assert.Equal(backgroundY, Position("Background").y);
         PageOn();
         Assert.Equal("0_title", Scene);
     }

@@ -35,6 +35,13 @@ public class StoryTests : Play
         Assert.Equal(Page<TextController>(5), Text);
         Run("enter");
         Assert.Equal(Page<TextController>(6), Text);
+
+        Open("4th_op");
+        ClickUntil(() => TextController6.currentLine == 16);
+        Run("click", "click", "click");
+        Assert.Equal("", Text);
+        Run("wait 4.1");
+        Assert.Equal(Page<TextController6>(17), Text);
     }
 
     [Fact]
