@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class button : MonoBehaviour
 {
-    public button()
-    {
-
-    }
-
 	// Use this for initialization
 	void Start ()
     {

@@ -3,10 +3,6 @@ using UnityEngine.SceneManagement;
 
 public class jigsaw : MonoBehaviour {
     bool skipped;
-    public jigsaw()
-    {
-
-    }
     /// <summary>
     /// Static so each peace script can read its correct spot. The index is the piece's numeric name
     /// minus 1.
