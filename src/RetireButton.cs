@@ -1,8 +1,6 @@
 using UnityEngine;
-using System;
 
 public class RetireButton : MonoBehaviour {
-    private String str;
 
 	// Use this for initialization
 	void Start () {
@@ -28,7 +26,6 @@ public class RetireButton : MonoBehaviour {
     public void ButtonPush(){
         // Bad-ending scenes are named after the current scene plus "_BE", for example "1st_game"
         // becomes "1st_game_BE".
-        str = Application.loadedLevelName + "_BE";
-        Application.LoadLevel(str);
+        Application.LoadLevel(Application.loadedLevelName + "_BE");
     }
 }
