@@ -135,9 +135,9 @@ public class puzzle : MonoBehaviour {
 				// moveCheck returns the gap cell next to the clicked tile, or -1 if it is not
 				// adjacent.
 				if (moveCheck (getPosition (go)) != -1) {
-					GameObject obj = board [(getPosition (go))];
-					board [(getPosition (go))] = board [(moveCheck (getPosition (go)))];
-					board [(moveCheck (getPosition (go)))] = obj;
+					GameObject obj = board [getPosition (go)];
+					board [getPosition (go)] = board [moveCheck (getPosition (go))];
+					board [moveCheck (getPosition (go))] = obj;
 
 
 					int num = board_number [getPosition (go)];
